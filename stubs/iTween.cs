@@ -18,6 +18,7 @@ public class iTween : MonoBehaviour
 		tween.to = to;
 		tween.time = time;
 		tween.set = set;
+		set(from);
 		tweens.Add(tween);
 	}
 
