@@ -9,7 +9,7 @@ public class Program
 	static string level;
 	static SelectionScript selection;
 	static HashSet<Component> started = new HashSet<Component>();
-	// what the story clicks, 30 degrees apart turning right, and SelectionScript's fields for them
+	// the story's objects, 30 degrees apart turning right, and their SelectionScript fields
 	static string[] story = "Bag:bag NoodlepackLid:noodlelid_1 Kettle:satkettle Faucet: SinkKettle:fillingkettle KettleBase: PotNoodle:potnoodles NoodlepackLid_OnTable:noodlelid_2 Drawer:drawer NoodlepackLid_OnPot:noodlelid_3 SitTarget:sittarget".Split(' ');
 
 	public static void Main()

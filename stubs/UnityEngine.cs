@@ -1,4 +1,4 @@
-// A plain stand-in for the part of Unity's API that the scripts, stubs/ and the example call.
+// A plain stand-in for the part of Unity's API that this project calls.
 using System;
 using System.Collections.Generic;
 

@@ -8,8 +8,7 @@ public class iTween : MonoBehaviour
 	public static List<iTween> tweens = new List<iTween>();
 	public Vector3 from, to;
 	public Action<Vector3> set;
-	public float time;
-	public double elapsed; // so that the frames add up to time
+	public double time, elapsed; // so that the frames add up to time
 
 	static void Add(GameObject target, Vector3 from, Vector3 to, float time, Action<Vector3> set)
 	{

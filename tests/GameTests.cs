@@ -101,7 +101,7 @@ wait 60
 	public void LookingAroundAndWalking()
 	{
 		string output = Play(Kettle + "turn -60 0\nwalk 0 -1\nturn 90 -10\nwalk 1 2\nshow");
-		Assert.Contains("Bag\nMainScene state 3 glow 0.1 tweens 0\nMainScene", output);
+		Assert.Contains("Bag\nMainScene state 3 glow 0.1 tweens 0\nMainScene state 3 glow 0 ", output);
 		Assert.Contains("(2.00, 0.00, -2.00) (10.00, 90.00, 0.00)", output);
 	}
 }

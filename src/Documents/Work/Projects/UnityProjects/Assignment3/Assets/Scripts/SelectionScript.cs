@@ -286,5 +286,7 @@ public class SelectionScript : MonoBehaviour
 				}
 			}
 		}
+		else
+			mat.SetColor("_TintColor", new Color(0.5f,0.5f,0.5f,0.0f));
 	}
 }
