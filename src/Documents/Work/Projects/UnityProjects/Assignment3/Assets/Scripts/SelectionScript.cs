@@ -278,7 +278,7 @@ public class SelectionScript : MonoBehaviour
 							FPSInputController.done = true;
 							legs.SetActive(true);
 							iTween.MoveFrom(legs, legs.transform.position + Vector3.down * 4.0f, 4.0f);
-							iTween.MoveBy(drawer.transform.gameObject, -Vector3.right * 0.3906889f, 2.0f);
+							iTween.MoveBy(drawer, -Vector3.right * 0.3906889f, 2.0f);
 						}
 						break;
 					default:
